@@ -67,7 +67,7 @@ namespace Indian
             NumberFormatInfo info = new NumberFormatInfo();
             info.CurrencyGroupSeparator = ",";
             info.CurrencyDecimalSeparator = ".";
-            info.PerMilleSymbol = "/-";
+            info.PositiveSign = "/-";
             if (lang == "en")
             {
                 info.CurrencySymbol = "₹ ";
@@ -310,7 +310,8 @@ namespace Indian
                     rem = 0;
                 }
                 rem += Rem;
-                var = Lang_1[(int)rem];
+                if (rem != 0)
+                    var = Lang_1[(int)rem];
                 if (x > 1)
                 {
                     if (Rem != 0 || rem != 0)
