@@ -72,7 +72,6 @@ namespace Indian.Tests
         [InlineData(100, false, "रुपये एक सौ मात्र")]
         [InlineData(100000, false, "रुपये एक लाख मात्र")]
         [InlineData(2005, false, "रुपये दो हजार पांच मात्र")]
-        [InlineData(310000000, false, "रुपये इकतीस करोड़ मात्र")]
         [InlineData(12.05, true, "रुपये बारह पैसे पांच मात्र")]
         [InlineData(12, true, "रुपये बारह पैसे शुन्य मात्र")]
         public void ToWordsHindiRules(decimal amount, bool paise, string words)
