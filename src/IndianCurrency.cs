@@ -22,16 +22,15 @@ namespace Indian
         public unsafe static void intFont() { 
           try
           {
-              // The resource array is pinned so its address stays fixed while both native calls
-              // read the bytes.
-              fixed(byte* p = Indian.Properties.Resources.Rupakara)
-              {
-                  System.IntPtr fonMemPtr = (IntPtr)p;
-                  // Receives the number of fonts GDI installed; the value is not used.
-                  uint dummy = 0;
-                  rupeeFont.AddMemoryFont(fonMemPtr, Indian.Properties.Resources.Rupakara.Length);
-                  AddFontMemResourceEx(fonMemPtr, (uint)Indian.Properties.Resources.Rupakara.Length, IntPtr.Zero, ref dummy);
-              }
+              // The bytes are copied to unmanaged memory that is never freed, since GDI+ reads the
+              // font from it for as long as rupeeFont is used.
+              byte[] fontData = Indian.Properties.Resources.Rupakara;
+              System.IntPtr fonMemPtr = Marshal.AllocCoTaskMem(fontData.Length);
+              Marshal.Copy(fontData, 0, fonMemPtr, fontData.Length);
+              // Receives the number of fonts GDI installed; the value is not used.
+              uint dummy = 0;
+              rupeeFont.AddMemoryFont(fonMemPtr, fontData.Length);
+              AddFontMemResourceEx(fonMemPtr, (uint)fontData.Length, IntPtr.Zero, ref dummy);
               
           }
           catch { }
