@@ -19,7 +19,7 @@ namespace Indian
         /// through AddFontMemResourceEx. Any exception is swallowed, so a failed load leaves
         /// rupeeFont without the font.
         /// </summary>
-        public unsafe static void intFont() { 
+        public static void intFont() { 
           try
           {
               // The bytes are copied to unmanaged memory that is never freed, since GDI+ reads the
