@@ -87,15 +87,15 @@ namespace Indian
         {
 
             int x = 1;//determines during each loop
-            long Rem;//rem of single digit
+            long digit;//rem of single digit
             long rem = 0;//rem for last two digit
             // Starts as "Zero " so an amount of 0, which skips the loop, still returns "Zero ".
-            string var = "Zero ";//buffer for each digit
+            string word = "Zero ";//buffer for each digit
             string res = "";//will finally contain the word
             while (amt != 0)
             {
-                var = "";
-                Rem = amt % 10;
+                word = "";
+                digit = amt % 10;
                 amt = amt / 10;
                 // Every group except the hundreds (x == 2) takes a second digit as its tens part.
                 if (x == 1 || x == 3 || x == 4 || x == 5 || x == 6 || x == 7 || x == 8)
@@ -109,38 +109,38 @@ namespace Indian
                 // units word.
                 if (rem == 10)
                 {
-                    rem += Rem;
+                    rem += digit;
                     switch (rem)
                     {
                         case 10:
-                            var = "TEN ";
+                            word = "TEN ";
                             break;
                         case 11:
-                            var = "ELEVEN ";
+                            word = "ELEVEN ";
                             break;
                         case 12:
-                            var = "TWELVE ";
+                            word = "TWELVE ";
                             break;
                         case 13:
-                            var = "THIRTEEN ";
+                            word = "THIRTEEN ";
                             break;
                         case 14:
-                            var = "FOURTEEN ";
+                            word = "FOURTEEN ";
                             break;
                         case 15:
-                            var = "FIFTEEN ";
+                            word = "FIFTEEN ";
                             break;
                         case 16:
-                            var = "SIXTEEN ";
+                            word = "SIXTEEN ";
                             break;
                         case 17:
-                            var = "SEVENTEEN ";
+                            word = "SEVENTEEN ";
                             break;
                         case 18:
-                            var = "EIGHTEEN ";
+                            word = "EIGHTEEN ";
                             break;
                         case 19:
-                            var = "NINETEEN ";
+                            word = "NINETEEN ";
                             break;
                     }
                 }
@@ -149,58 +149,58 @@ namespace Indian
                     switch (rem)
                     {
                         case 20:
-                            var = "TWENTY ";
+                            word = "TWENTY ";
                             break;
                         case 30:
-                            var = "THIRTY ";
+                            word = "THIRTY ";
                             break;
                         case 40:
-                            var = "FORTY ";
+                            word = "FORTY ";
                             break;
                         case 50:
-                            var = "FIFTY ";
+                            word = "FIFTY ";
                             break;
                         case 60:
-                            var = "SIXTY ";
+                            word = "SIXTY ";
                             break;
                         case 70:
-                            var = "SEVENTY ";
+                            word = "SEVENTY ";
                             break;
                         case 80:
-                            var = "EIGHTY ";
+                            word = "EIGHTY ";
                             break;
                         case 90:
-                            var = "NINETY ";
+                            word = "NINETY ";
                             break;
                     }
-                    switch (Rem)
+                    switch (digit)
                     {
                         case 1:
-                            var = var + "ONE ";
+                            word = word + "ONE ";
                             break;
                         case 2:
-                            var = var + "TWO ";
+                            word = word + "TWO ";
                             break;
                         case 3:
-                            var = var + "THREE ";
+                            word = word + "THREE ";
                             break;
                         case 4:
-                            var = var + "FOUR ";
+                            word = word + "FOUR ";
                             break;
                         case 5:
-                            var = var + "FIVE ";
+                            word = word + "FIVE ";
                             break;
                         case 6:
-                            var = var + "SIX ";
+                            word = word + "SIX ";
                             break;
                         case 7:
-                            var = var + "SEVEN ";
+                            word = word + "SEVEN ";
                             break;
                         case 8:
-                            var = var + "EIGHT ";
+                            word = word + "EIGHT ";
                             break;
                         case 9:
-                            var = var + "NINE ";
+                            word = word + "NINE ";
                             break;
 
                     }
@@ -208,33 +208,33 @@ namespace Indian
                 // The hundreds slot only gets "HUNDRED" when its single digit is not zero; for
                 // other groups the scale word is added when either digit of the group is not zero,
                 // so 1000005 gets no "thousand".
-                if (x == 2 && Rem != 0)
-                    var = var + "HUNDRED ";
-                else if (Rem != 0 || rem != 0)
+                if (x == 2 && digit != 0)
+                    word = word + "HUNDRED ";
+                else if (digit != 0 || rem != 0)
                 {
                     switch (x)
                     {
                         case 3:
-                            var = var + "THOUSAND ";
+                            word = word + "THOUSAND ";
                             break;
                         case 4:
-                            var = var + "LAC ";
+                            word = word + "LAC ";
                             break;
                         case 5:
-                            var = var + "CRORE ";
+                            word = word + "CRORE ";
                             break;
                         case 6:
-                            var = var + "ARABH ";
+                            word = word + "ARABH ";
                             break;
                         case 7:
-                            var = var + "KHARABH ";
+                            word = word + "KHARABH ";
                             break;
                         case 8:
-                            var = var + "NEEL ";
+                            word = word + "NEEL ";
                             break;
                     }
                 }
-                res = var + res;
+                res = word + res;
                 x = x + 1;
                 // Cleared so the one-digit hundreds step never sees the tens of the previous
                 // group.
@@ -243,9 +243,8 @@ namespace Indian
             // The words are built in upper case and returned in lower case; only the "Zero " of an
             // empty loop keeps its capital.
             if (res != "")
-                var = res.ToLower();
-            res = var;
-            return res;
+                word = res.ToLower();
+            return word;
         }
 
         /// <summary>
@@ -255,9 +254,9 @@ namespace Indian
         private static string inWords(long amt, string lang)
         {
             int x = 1;//determines during each loop
-            long Rem;//rem of single digit
+            long digit;//rem of single digit
             long rem = 0;//rem for last two digit
-            string var = "";//buffer for each digit
+            string word = "";//buffer for each digit
             string res = "";//will finally contain the word
             string[] Lang_1 = new string[] { };
             string[] Lang_2 = new string[] { };
@@ -294,8 +293,8 @@ namespace Indian
             }
             while (amt != 0)
             {
-                var = "";
-                Rem = amt % 10;
+                word = "";
+                digit = amt % 10;
                 amt = amt / 10;
                 // Groups with x of 9 or more take a single digit only.
                 if (x != 2 && x < 9)
@@ -308,19 +307,19 @@ namespace Indian
                 {
                     rem = 0;
                 }
-                rem += Rem;
+                rem += digit;
                 if (rem != 0)
-                    var = Lang_1[(int)rem];
+                    word = Lang_1[(int)rem];
                 if (x > 1)
                 {
-                    if (Rem != 0 || rem != 0)
+                    if (digit != 0 || rem != 0)
                     {
                         // Lang_2[0] is the hundred word, so group x uses index x - 2.
-                        var = var + Lang_2[x - 2];
+                        word = word + Lang_2[x - 2];
                     }
                 }
 
-                res = var + res;
+                res = word + res;
                 x = x + 1;
                 rem = 0;
             }
