@@ -249,7 +249,7 @@ namespace Indian
 
         /// <summary>
         /// Same grouping as the English version, but each two-digit group is looked up whole in
-        /// Lang_1 (0 to 99) and its scale word in Lang_2, from hundred at x == 2 upward.
+        /// numberWords (0 to 99) and its scale word in scaleWords, from hundred at x == 2 upward.
         /// </summary>
         private static string inWords(long amt, string lang)
         {
@@ -258,25 +258,25 @@ namespace Indian
             long rem = 0;//rem for last two digit
             string word = "";//buffer for each digit
             string res = "";//will finally contain the word
-            string[] Lang_1 = new string[] { };
-            string[] Lang_2 = new string[] { };
+            string[] numberWords = new string[] { };
+            string[] scaleWords = new string[] { };
             if (lang == "hi")
             {
-                Lang_1 = new string[100] { "शून्य ", "एक ", "दो ", "तीन ", "चार ", "पांच ", "छः ", "सात ", "आठ ", "नौ ", "दस ", "ग्यारह ", "बारह ", "तेरह ", "चौदह ", "पन्द्रह ", "सोलह ", "सत्रह ", "अठारह ", "उन्नीस ", "बीस ", "इक्कीस ", "बाईस ", "तेईस ", "चौबीस ", "पच्चीस ", "छब्बीस ", "सत्ताईस ", "अठाईस ", "उनतीस ", "तीस ", "इकतीस ", "बत्तीस ", "तैंतीस ", "चौंतीस ", "पैंतीस ", "छत्तीस ", "सैंतीस ", "अड़तीस ", "उनचालीस ", "चालीस ", "इकतालीस ", "बयालीस ", "तिरालीस ", "चौवालीस ", "पैंतालीस ", "छियालीस ", "सैंतालीस ", "अड़तालीस ", "उनचास ", "पचास ", "इक्यावन ", "बावन ", "तिरेपन ", "चौवन ", "पचपन ", "छप्पन ", "सत्तावन ", "अट्ठावन ", "उनसठ ", "साठ ", "इकसठ ", "बासठ ", "तिरेसठ ", "चौसठ ", "पैंसठ ", "छियासठ ", "सरसठ ", "अड़सठ ", "उनहत्तर ", "सत्तर ", "इकत्तर ", "बहत्तर ", "तिहत्तर ", "चौहत्तर ", "पचहत्तर ", "छिहत्तर ", "सतहत्तर ", "अठहत्तर ", "उन्नासी ", "अस्सी ", "इक्यासी ", "बयासी ", "तिरासी ", "चौरासी ", "पचासी ", "छियासी ", "सत्तासी ", "अठासी ", "नवासी ", "नब्बे ", "इकानवे ", "बानवे ", "तिरानवे ", "चौरानवे ", "पंचानवे ", "छियानवे ", "सत्तानवे ", "अठानवे ", "निन्यानवे " };
-                Lang_2 = new string[] { "सौ ", "हजार ", "लाख ", "करोड़ ", "अरब ", "खरब ", "नील " };
+                numberWords = new string[100] { "शून्य ", "एक ", "दो ", "तीन ", "चार ", "पांच ", "छः ", "सात ", "आठ ", "नौ ", "दस ", "ग्यारह ", "बारह ", "तेरह ", "चौदह ", "पन्द्रह ", "सोलह ", "सत्रह ", "अठारह ", "उन्नीस ", "बीस ", "इक्कीस ", "बाईस ", "तेईस ", "चौबीस ", "पच्चीस ", "छब्बीस ", "सत्ताईस ", "अठाईस ", "उनतीस ", "तीस ", "इकतीस ", "बत्तीस ", "तैंतीस ", "चौंतीस ", "पैंतीस ", "छत्तीस ", "सैंतीस ", "अड़तीस ", "उनचालीस ", "चालीस ", "इकतालीस ", "बयालीस ", "तिरालीस ", "चौवालीस ", "पैंतालीस ", "छियालीस ", "सैंतालीस ", "अड़तालीस ", "उनचास ", "पचास ", "इक्यावन ", "बावन ", "तिरेपन ", "चौवन ", "पचपन ", "छप्पन ", "सत्तावन ", "अट्ठावन ", "उनसठ ", "साठ ", "इकसठ ", "बासठ ", "तिरेसठ ", "चौसठ ", "पैंसठ ", "छियासठ ", "सरसठ ", "अड़सठ ", "उनहत्तर ", "सत्तर ", "इकत्तर ", "बहत्तर ", "तिहत्तर ", "चौहत्तर ", "पचहत्तर ", "छिहत्तर ", "सतहत्तर ", "अठहत्तर ", "उन्नासी ", "अस्सी ", "इक्यासी ", "बयासी ", "तिरासी ", "चौरासी ", "पचासी ", "छियासी ", "सत्तासी ", "अठासी ", "नवासी ", "नब्बे ", "इकानवे ", "बानवे ", "तिरानवे ", "चौरानवे ", "पंचानवे ", "छियानवे ", "सत्तानवे ", "अठानवे ", "निन्यानवे " };
+                scaleWords = new string[] { "सौ ", "हजार ", "लाख ", "करोड़ ", "अरब ", "खरब ", "नील " };
             }
             else
             {
                 // Other languages come from langFor.xml under StartupPath, section named by lang,
                 // with keys "0" to "99" and the powers of ten below.
                 XmlSetting.Settings IndL = new Settings("Indian", StartupPath + @"\langFor.xml");
-                Lang_1 = new string[100];
+                numberWords = new string[100];
                 for (int n = 0; n < 100; n++)
                 {
-                    Lang_1[n] = IndL.GetSettingStr(lang, n.ToString(), "Invalid identifier for " + n) + " ";
+                    numberWords[n] = IndL.GetSettingStr(lang, n.ToString(), "Invalid identifier for " + n) + " ";
                 }
 
-                Lang_2 = new string[7] {
+                scaleWords = new string[7] {
                     IndL.GetSettingStr(lang, "100", "Invalid identifier for 100") + " ",
                     IndL.GetSettingStr(lang, "1000", "Invalid identifier for 1000") + " ",
                     IndL.GetSettingStr(lang, "100000", "Invalid identifier for 100000") + " ",
@@ -289,7 +289,7 @@ namespace Indian
             // Zero needs its own word because the loop does not run.
             if (amt == 0)
             {
-                res = Lang_1[0];
+                res = numberWords[0];
             }
             while (amt != 0)
             {
@@ -309,13 +309,13 @@ namespace Indian
                 }
                 rem += digit;
                 if (rem != 0)
-                    word = Lang_1[(int)rem];
+                    word = numberWords[(int)rem];
                 if (x > 1)
                 {
                     if (digit != 0 || rem != 0)
                     {
-                        // Lang_2[0] is the hundred word, so group x uses index x - 2.
-                        word = word + Lang_2[x - 2];
+                        // scaleWords[0] is the hundred word, so group x uses index x - 2.
+                        word = word + scaleWords[x - 2];
                     }
                 }
 
