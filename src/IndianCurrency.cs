@@ -509,9 +509,9 @@ namespace Indian
         /// </summary>
         public static DateTime date(string dt)
         {
-            DateTimeFormatInfo date = new DateTimeFormatInfo();
-            date.ShortDatePattern = "dd-MM-yyyy";
-            return DateTime.Parse(dt, date);
+            DateTimeFormatInfo info = new DateTimeFormatInfo();
+            info.ShortDatePattern = "dd-MM-yyyy";
+            return DateTime.Parse(dt, info);
         }
 
         /// <summary>
@@ -519,9 +519,9 @@ namespace Indian
         /// </summary>
         public static DateTime date(string dt, string fmt)
         {
-            DateTimeFormatInfo date = new DateTimeFormatInfo();
-            date.ShortDatePattern = fmt;
-            return DateTime.Parse(dt, date);
+            DateTimeFormatInfo info = new DateTimeFormatInfo();
+            info.ShortDatePattern = fmt;
+            return DateTime.Parse(dt, info);
         }
     }
 }
