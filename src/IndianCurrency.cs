@@ -25,12 +25,12 @@ namespace Indian
               // The bytes are copied to unmanaged memory that is never freed, since GDI+ reads the
               // font from it for as long as rupeeFont is used.
               byte[] fontData = Indian.Properties.Resources.Rupakara;
-              System.IntPtr fonMemPtr = Marshal.AllocCoTaskMem(fontData.Length);
-              Marshal.Copy(fontData, 0, fonMemPtr, fontData.Length);
+              IntPtr fontMemPtr = Marshal.AllocCoTaskMem(fontData.Length);
+              Marshal.Copy(fontData, 0, fontMemPtr, fontData.Length);
               // Receives the number of fonts GDI installed; the value is not used.
               uint dummy = 0;
-              rupeeFont.AddMemoryFont(fonMemPtr, fontData.Length);
-              AddFontMemResourceEx(fonMemPtr, (uint)fontData.Length, IntPtr.Zero, ref dummy);
+              rupeeFont.AddMemoryFont(fontMemPtr, fontData.Length);
+              AddFontMemResourceEx(fontMemPtr, (uint)fontData.Length, IntPtr.Zero, ref dummy);
               
           }
           catch { }
